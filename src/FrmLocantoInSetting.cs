@@ -95,6 +95,41 @@ namespace Obsalin
             }
         }
 
+        private void Username_TextChanged(object sender, EventArgs e)
+        {
+            this.Session.Cfg.Username = this.Username.Text;
+        }
+
+        private void Password_TextChanged(object sender, EventArgs e)
+        {
+            if (this.SdhInit)
+            {
+                this.Session.Cfg.Password = this.Password.Text == "" ? "" : this.Password.Text.EncryptRSA(Module1.SERT("緕緢緢緣", 1054688852));
+            }
+        }
+
+        private void Interval_TextChanged(object sender, EventArgs e)
+        {
+            AppSettings cfg = this.Session.Cfg;
+            cfg.IntervalListMin = Number(this.IntervalListMin, cfg.IntervalListMin);
+            cfg.IntervalListMax = Number(this.IntervalListMax, cfg.IntervalListMax);
+            cfg.IntervalNextPageMin = Number(this.IntervalNextPageMin, cfg.IntervalNextPageMin);
+            cfg.IntervalNextPageMax = Number(this.IntervalNextPageMax, cfg.IntervalNextPageMax);
+            cfg.IntervalDetailMin = Number(this.IntervalDetailMin, cfg.IntervalDetailMin);
+            cfg.IntervalDetailMax = Number(this.IntervalDetailMax, cfg.IntervalDetailMax);
+        }
+
+        private static int Number(UITextBox box, int stored)
+        {
+            int value;
+            return int.TryParse(box.Text, out value) ? value : stored;
+        }
+
+        private void FilterUrls_TextChanged(object sender, EventArgs e)
+        {
+            this.Session.Cfg.FilterUrls = this.FilterUrls.Text;
+        }
+
         public void SetCfg(AppSettings cfg)
         {
             this.Username.Text = cfg.Username;
