@@ -31,9 +31,11 @@ namespace Obsalin.Tests
         [Fact]
         public void OpeningShowsTextsAndSettings()
         {
-            AppSettings cfg = new AppSettings { Username = "ana", Password = "s3cret".EncryptRSA(Key), IsSaveOnlyHasPhone = true, IntervalDetailMax = 9, FilterUrls = "a.example" };
+            string stored = "s3cret".EncryptRSA(Key);
+            AppSettings cfg = new AppSettings { Username = "ana", Password = stored, IsSaveOnlyHasPhone = true, IntervalDetailMax = 9, FilterUrls = "a.example" };
             using (FrmLocantoInSetting form = Open(new AppSession("c", "n", cfg)))
             {
+                Assert.Equal(stored, cfg.Password);
                 CT ct = BaseConfig<CT>.Current;
                 Assert.Equal(ct.Options, form.Text);
                 Assert.Equal(ct.Login, Text(form, "LblLogin"));
