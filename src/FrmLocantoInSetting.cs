@@ -191,7 +191,7 @@ namespace Obsalin
             this.LblOptions.Text = current.Options;
             this.IsSaveOnlyHasPhone.Text = current.IsSaveOnlyHasPhone;
             this.LblInterval.Text = current.Interval;
-            this.LblIntervalList.Text = current.GetDetail;
+            this.LblIntervalList.Text = current.GetList;
             this.LblIntervalNextPage.Text = current.NextPage;
             this.LblIntervalDetail.Text = current.GetDetail;
             this.LblSecond1.Text = current.Seconds;

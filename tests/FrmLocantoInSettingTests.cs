@@ -39,6 +39,7 @@ namespace Obsalin.Tests
                 CT ct = BaseConfig<CT>.Current;
                 Assert.Equal(ct.Options, form.Text);
                 Assert.Equal(ct.Login, Text(form, "LblLogin"));
+                Assert.Equal(ct.GetList, Text(form, "LblIntervalList"));
                 Assert.Equal(ct.ResetDefault, Text(form, "BtnReset"));
                 Assert.Equal("ana", Text(form, "Username"));
                 Assert.Equal("s3cret", Text(form, "Password"));
