@@ -40,7 +40,7 @@ namespace Obsalin
             this.BtnReset.Height = 30;
             this.ClientSize = new Size(460, 430);
             this.StartPosition = FormStartPosition.CenterScreen;
-            this.Load += this.FrmInstagramSetting_Load;
+            this.Load += this.FrmLocantoInSetting_Load;
             this.BtnReset.Click += this.BtnReset_Click;
             this.FilterPhoneInitial.TextChanged += this.FilterPhoneInitial_TextChanged;
             this.IsSaveOnlyHasPhone.CheckedChanged += this.IsSaveOnlyHasPhone_CheckedChanged;

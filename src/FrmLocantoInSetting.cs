@@ -74,7 +74,7 @@ namespace Obsalin
             }
         }
 
-        private void FrmInstagramSetting_Load(object sender, EventArgs e)
+        private void FrmLocantoInSetting_Load(object sender, EventArgs e)
         {
             this.SetCfg(this.Session.Cfg);
             this.SdhInit = true;
