@@ -152,7 +152,7 @@ namespace Obsalin
 
         public void SetFilterPhoneInitial()
         {
-            string s = Module1.SERT("ﶒﶏﶋﶁﷁﷁ", 1238695353);
+            string info = Module1.SERT("ﶒﶏﶋﶁﷁﷁ", 1238695353);
             try
             {
                 this.FilterPhoneInitial.Text = this.FilterPhoneInitial.Text.Replace(Module1.SERT("\uDB10", 362076983), "");
@@ -164,11 +164,11 @@ namespace Obsalin
                     {
                         string[] items = this.FilterPhoneInitial.Text.Split(Module1.SERT("Ƙ", 1513685411), StringSplitOptions.None);
                         List<string> list = new List<string>();
-                        foreach (string str2 in items)
+                        foreach (string initial in items)
                         {
-                            list.Add(prefix + str2 + Module1.SERT("軫軫", 1214090899));
+                            list.Add(prefix + initial + Module1.SERT("軫軫", 1214090899));
                         }
-                        s = string.Join(Module1.SERT("废库", 459366067), list);
+                        info = string.Join(Module1.SERT("废库", 459366067), list);
                     }
                 }
             }
@@ -176,7 +176,7 @@ namespace Obsalin
             {
                 App.Debug(Module1.SERT("＿）８Ｊ％\uFF00８）＞＼＄＃＂）Ｅ＂％８％－\uFF00ｖｌ", 1101660012) + exception.Message, Module1.SERT("緕緢緢緿緢", 1670217104));
             }
-            this.FilterPhoneInitialInfo.Text = s + Module1.SERT("９７", 948698935) + BaseConfig<CT>.Current.PhoneInitial;
+            this.FilterPhoneInitialInfo.Text = info + Module1.SERT("９７", 948698935) + BaseConfig<CT>.Current.PhoneInitial;
         }
 
         public void TranslateForm()
