@@ -157,10 +157,10 @@ namespace Obsalin
             {
                 this.FilterPhoneInitial.Text = this.FilterPhoneInitial.Text.Replace(Module1.SERT("\uDB10", 362076983), "");
                 this.Session.Cfg.FilterPhoneInitial = this.FilterPhoneInitial.Text;
-                if (!string.IsNullOrEmpty(this.PhoneFormat.Text) && (string.IsNullOrEmpty(this.FilterPhoneInitial.Text) == false))
+                if (!string.IsNullOrEmpty(this.PhoneFormat.Text) && !string.IsNullOrEmpty(this.FilterPhoneInitial.Text))
                 {
                     string prefix = StringHelper.GetBetween(this.PhoneFormat.Text, Module1.SERT("ë", 13107395), Module1.SERT("\uF8A4", 1896413325));
-                    if (string.IsNullOrEmpty(this.FilterPhoneInitial.Text) == false)
+                    if (!string.IsNullOrEmpty(this.FilterPhoneInitial.Text))
                     {
                         string[] items = this.FilterPhoneInitial.Text.Split(Module1.SERT("Ƙ", 1513685411), StringSplitOptions.None);
                         List<string> list = new List<string>();
