@@ -19,8 +19,8 @@ namespace Obsalin
         {
             this.Username = "";
             this.Password = "";
-            this.PhoneFormat = global::Module1.SERT("", 2073081753);
-            this.FilterPhoneInitial = global::Module1.SERT("ܨ", 78055199);
+            this.PhoneFormat = Module1.SERT("", 2073081753);
+            this.FilterPhoneInitial = Module1.SERT("ܨ", 78055199);
             this.IsSaveOnlyHasPhone = false;
             this.IntervalListMin = 1;
             this.IntervalListMax = 5;
@@ -28,7 +28,7 @@ namespace Obsalin
             this.IntervalNextPageMax = 5;
             this.IntervalDetailMin = 1;
             this.IntervalDetailMax = 5;
-            this.FilterUrls = global::Module1.SERT("", 2013634787);
+            this.FilterUrls = Module1.SERT("", 2013634787);
         }
     }
 }
