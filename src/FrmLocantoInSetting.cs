@@ -1,11 +1,9 @@
 namespace Obsalin
 {
-    using Obsalin;
     using Sunny.UI;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
-    using System.Runtime.CompilerServices;
     using System.Windows.Forms;
 
     public partial class FrmLocantoInSetting : UIEditForm
