@@ -20,9 +20,9 @@ namespace Obsalin
             Put(this.TabOptions, this.LblOptions = new UILabel(), 10, 110, 400);
             Put(this.TabOptions, this.IsSaveOnlyHasPhone = new UICheckBox(), 10, 140, 400);
             Put(this.TabOptions, this.LblInterval = new UILabel(), 10, 180, 400);
-            this.IntervalRow(210, this.LblIntervalList = new UILabel(), this.IntervalListMin = new UITextBox(), this.uiLabel11 = new UILabel(), this.IntervalListMax = new UITextBox(), this.LblSecond1 = new UILabel());
-            this.IntervalRow(240, this.LblIntervalNextPage = new UILabel(), this.IntervalNextPageMin = new UITextBox(), this.uiLabel7 = new UILabel(), this.IntervalNextPageMax = new UITextBox(), this.LblSecond2 = new UILabel());
-            this.IntervalRow(270, this.LblIntervalDetail = new UILabel(), this.IntervalDetailMin = new UITextBox(), this.uiLabel1 = new UILabel(), this.IntervalDetailMax = new UITextBox(), this.LblSecond3 = new UILabel());
+            this.IntervalRow(210, this.LblIntervalList = new UILabel(), this.IntervalListMin = new UITextBox(), this.LblTo1 = new UILabel(), this.IntervalListMax = new UITextBox(), this.LblSecond1 = new UILabel());
+            this.IntervalRow(240, this.LblIntervalNextPage = new UILabel(), this.IntervalNextPageMin = new UITextBox(), this.LblTo2 = new UILabel(), this.IntervalNextPageMax = new UITextBox(), this.LblSecond2 = new UILabel());
+            this.IntervalRow(270, this.LblIntervalDetail = new UILabel(), this.IntervalDetailMin = new UITextBox(), this.LblTo3 = new UILabel(), this.IntervalDetailMax = new UITextBox(), this.LblSecond3 = new UILabel());
             Put(this.TabFilters, this.LblPhoneFormat = new UILabel { Text = "Phone format" }, 10, 10, 120);
             Put(this.TabFilters, this.PhoneFormat = new UIComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, 140, 10, 270);
             string left = Module1.SERT("ë", 13107395), right = Module1.SERT("\uF8A4", 1896413325);
